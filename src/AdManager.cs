@@ -20,6 +20,8 @@ public class AdManager : MonoBehaviour
     {
         // Keeps this object across scene loads.
         DontDestroyOnLoad(gameObject);
+        ChartboostSDK.Chartboost.didFailToLoadInterstitial += didFailToLoadInterstitial;
+        AppLovin.SetListener(gameObject.name);
         // Initialize the Ads service:
         if (Advertisement.isSupported)
         {
@@ -163,7 +165,7 @@ public class AdManager : MonoBehaviour
 		if (PlayerPrefs.GetString (SharedPreferences.RemoveAds, "false") != "true") 
 		{
 			if (!GameData.Instance.isProVersion) {
-
+				showChartboostAds();
 			}
 		
 		}

@@ -11,7 +11,7 @@ public class ButtonAccept : MonoBehaviour
     /// </summary>
     void OnClick()
 	{
-		Instantiate(Singleton<GameManager>.Instance.prefabs.windowLevelSelection) ; 
+		Instantiate(Singleton<GameManager>.Instance.prefabs.windowLevelSelection).transform.parent = GameObject.Find("UI Root").transform;
 		Destroy(parentWindow);
 	}
 }

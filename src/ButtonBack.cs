@@ -11,7 +11,7 @@ public class ButtonBack : MonoBehaviour {
     void OnClick()
     {
 		
-		Instantiate(backWindow) ; 
+		Instantiate(backWindow).transform.parent = GameObject.Find("UI Root").transform;
         Destroy(parentWindow);
 		GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car1").gameObject.SetActive(false);
 		GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car2").gameObject.SetActive(false);

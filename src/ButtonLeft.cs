@@ -52,8 +52,7 @@ public class ButtonLeft : MonoBehaviour {
         // Car is the first slot, so moving left wraps round to the BuyAllCars page.
         if (Car.activeSelf)
         {
-            // Without the all-vehicles purchase, the Buy_AllCars prompt is shown along with
-            // Buy_Car5.
+            // Without the all-vehicles purchase, the Buy_AllCars prompt is shown alone.
             if (PlayerPrefs.GetString(SharedPreferences.AllVehicles) != "true")
             {
                 // The "Car" pref is written before any GameObject change, so it already names the
@@ -66,7 +65,7 @@ public class ButtonLeft : MonoBehaviour {
                 // switch.
                 GameObject.Find("Canvas").gameObject.transform.Find("Button").gameObject.SetActive(false);
                 GameObject.Find("Canvas").gameObject.transform.Find("Buy_AllCars").gameObject.SetActive(true);
-                GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car5").gameObject.SetActive(true);
+                GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car5").gameObject.SetActive(false);
                 GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car1").gameObject.SetActive(false);
                 GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car2").gameObject.SetActive(false);
                 GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car3").gameObject.SetActive(false);

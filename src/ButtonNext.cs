@@ -60,7 +60,7 @@ public class ButtonNext : MonoBehaviour
         {
             // The new window is created before the old one is destroyed, and the canvas buy
             // prompts are hidden so none carry over.
-            Instantiate(nextWindow);
+            Instantiate(nextWindow).transform.parent = GameObject.Find("UI Root").transform;
             Destroy(parentWindow);
             GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car1").gameObject.SetActive(false);
             GameObject.Find("Canvas").gameObject.transform.Find("Buy_Car2").gameObject.SetActive(false);

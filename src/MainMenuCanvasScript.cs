@@ -19,18 +19,19 @@ public class MainMenuCanvasScript : MonoBehaviour {
 	}
     public void OpenStore()
     {
-
-
+        menu.SetActive(false);
+        store.SetActive(true);
     }
 
     public void CloseStore()
     {
-
+        store.SetActive(false);
+        menu.SetActive(true);
     }
 
     public void BuyIt(int id)
     {
-
+        FindObjectOfType<ButtonRight>().Buyitem(id);
     }
 
 

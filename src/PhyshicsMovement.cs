@@ -18,8 +18,8 @@ public class PhyshicsMovement : MonoBehaviour
     {
         if (Singleton<GameManager>.Instance.accelerating == true)
         {
-            // Vector3.forward is world +Z, so the push ignores the body's facing.
-            myRigidBody.AddForce(speed * Vector3.forward);
+            // Pushes along the body's facing, which the steering below turns.
+            myRigidBody.AddForce(speed * transform.forward);
         }
 
         //Steering.

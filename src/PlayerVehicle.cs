@@ -104,6 +104,7 @@ public class PlayerVehicle : MonoBehaviour
             // Mean front rpm times the current ratio: rpm 100 and 120 at ratio 4 gives 440.
             // GearRatio must be non-empty and CurrentGear in range.
             EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2f) * GearRatio[CurrentGear];
+            ShiftGears();
             soundTimer += Time.deltaTime;
 
             if (Singleton<GameManager>.Instance.accelerating)

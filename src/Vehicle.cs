@@ -43,15 +43,19 @@ public class Vehicle : MonoBehaviour
 
         if (curColor == 0)
         {
+            chasisMaterial.mainTexture = materialSet_1;
         }
         else if (curColor == 1)
         {
+            chasisMaterial.mainTexture = materialSet_2;
         }
         else if (curColor == 2)
         {
+            chasisMaterial.mainTexture = materialSet_3;
         }
         else if (curColor == 3)
         {
+            chasisMaterial.mainTexture = materialSet_4;
         }
     }
 
