@@ -20,6 +20,9 @@ namespace UnityEngine
             Console.WriteLine("[" + what + "]");
         }
 
+        /// <summary>What PlayerPrefs holds, for printing.</summary>
+        public static IDictionary<string, object> Prefs { get { return PlayerPrefs.values; } }
+
         public static void RegisterScene(int index, Action builder) { scenes[index] = builder; }
         public static void SetAxis(string axisName, float value) { Input.axes[axisName] = value; }
         public static void PressKey(KeyCode key) { Input.keysDown.Add(key); }
@@ -38,14 +41,21 @@ namespace UnityEngine
             foreach (GameObject g in World.objects.Where(g => g.transform.parent == null && !g.kept).ToList()) Object.Destroy(g);
             Application.loadedLevel = index;
             if (scenes.TryGetValue(index, out Action build)) build();
+            StartNew();
+        }
+
+        /// <summary>Start, once, for each behaviour that has not had it; before any Update or physics message.</summary>
+        static void StartNew()
+        {
+            foreach (MonoBehaviour b in Running())
+                if (!b.started) { b.started = true; b.Call("Start"); }
         }
 
         public static void Frame(float step = 1f / 60f)
         {
             frameCount++;
             Time.deltaTime = step * Time.timeScale;
-            foreach (MonoBehaviour b in Running())
-                if (!b.started) { b.started = true; b.Call("Start"); }
+            StartNew();
             foreach (MonoBehaviour b in Running()) b.Call("Update");
             foreach (MonoBehaviour b in Running())
                 foreach (Coroutine c in b.coroutines.ToList())
