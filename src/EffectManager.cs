@@ -9,7 +9,7 @@ public static class EffectManager
 	/// Makes the effect as a child of the holder at its place and plays it. A lifeTime above 0
 	/// destroys the instance after that many seconds; loop sets whether its particles loop.
 	/// </summary>
-	public static GameObject PlayEffect(GameObject effectPrefab, GameObject holder, float lifeTime, bool loop)
+	public static void PlayEffect(GameObject effectPrefab, GameObject holder, float lifeTime, bool loop)
 	{
 		GameObject effect = Object.Instantiate(effectPrefab, holder.transform.position, holder.transform.rotation);
 		effect.transform.parent = holder.transform;
@@ -18,7 +18,6 @@ public static class EffectManager
 		{
 			Object.Destroy(effect, lifeTime);
 		}
-		return effect;
 	}
 
 	/// <summary>
@@ -41,11 +40,10 @@ public static class EffectManager
 		return false;
 	}
 
-	public static GameObject PlayUnparentedEffect(GameObject effectPrefab, Vector3 position)
+	public static void PlayUnparentedEffect(GameObject effectPrefab, Vector3 position)
 	{
 		GameObject effect = Object.Instantiate(effectPrefab, position, Quaternion.identity);
 		Play(effect, false);
-		return effect;
 	}
 
 	private static void Play(GameObject effect, bool loop)
