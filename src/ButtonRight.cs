@@ -61,7 +61,7 @@ public GameObject BuyAllCars;
     }
 //Buy Vehicle Item
 
-public void Buyitem(int id)
+public static void Buyitem(int id)
     {
         // Ids 1 to 5 map to product ids "Car_1" to "Car_5" and 12 maps to "All_VEH"; any other id
         // does nothing. The lookup fails if no object named "IAPHandler" with a PurchaseHandler is

@@ -31,7 +31,7 @@ public class MainMenuCanvasScript : MonoBehaviour {
 
     public void BuyIt(int id)
     {
-        FindObjectOfType<ButtonRight>().Buyitem(id);
+        ButtonRight.Buyitem(id);
     }
 
 

@@ -94,7 +94,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BuyVehicle_UnpaidGrantsNothing()
     {
-        foreach (int id in new[] { 1, 5, 12 }) Get<ButtonRight>("ButtonRight").Buyitem(id);
+        foreach (int id in new[] { 1, 5, 12 }) ButtonRight.Buyitem(id);
         Assert.True(Logged("Store asked for Car_1: unpaid") && Logged("Store asked for Car_5: unpaid") && Logged("Store asked for All_VEH: unpaid"));
         Assert.DoesNotContain(Host.Prefs.Keys, k => k.StartsWith("Car") && k != "Car" || k == SharedPreferences.AllVehicles);
     }
@@ -104,7 +104,7 @@ public class MenuTests : GameTest
     {
         Billing.Store.AnswerPaidInTests(true);
         var handler = Get<PurchaseHandler>("IAPHandler");
-        Get<ButtonRight>("ButtonRight").Buyitem(3);
+        ButtonRight.Buyitem(3);
         Assert.Equal("true", PlayerPrefs.GetString(SharedPreferences.CarThree));
         Assert.Equal("", PlayerPrefs.GetString(SharedPreferences.CarFour));
         handler.Purchase("NOADS");
@@ -295,6 +295,7 @@ public class MenuTests : GameTest
     [Fact]
     public void StorePanel_SwapsPanelsAndBuysAsTheShowroomDoes()
     {
+        OpenLevelSelection();
         var canvas = Get<MainMenuCanvasScript>("Canvas/MainMenuCanvasScript");
         canvas.OpenStore();
         Assert.True(!Active("Canvas/MenuPanel") && Active("Canvas/StorePanel"));
