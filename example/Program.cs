@@ -8,8 +8,8 @@ using UnityEngine;
 
 public static class Program
 {
-    const string Help = "commands: tap PATH | press PATH | release PATH | call PATH METHOD [INT] | key Escape | axis NAME VALUE | steer VALUE"
-        + " | run [FRAMES] | wheels RPM [SLIP] | speed M/S | enter PATH | hit PATH | enable PATH COMPONENT 0|1 | show PATH | prefs | state | help | quit"
+    const string Help = "commands: tap PATH | press PATH | release PATH | call PATH [COMPONENT.]METHOD [INT] | key Escape | axis NAME VALUE | steer VALUE"
+        + " | run [FRAMES] | wheels RPM [SLIP] | speed M/S | enter PATH | hit PATH | enable PATH COMPONENT 0|1 | ads on|off | setting KEY VALUE | show PATH | prefs | state | help | quit"
         + "  (PATH: an active object's name, then child names after /; a frame is 1/60 s)";
 
     public static void Main()
@@ -37,9 +37,10 @@ public static class Program
             case "press": Find(path).SendMessage("OnPress", true); break;
             case "release": Find(path).SendMessage("OnPress", false); break;
             case "call":
-                foreach (MonoBehaviour b in Find(a[1]).GetComponentsInChildren<MonoBehaviour>().Where(b => b.gameObject == Find(a[1])))
+                string[] method = a[2].Split('.');
+                foreach (MonoBehaviour b in Find(a[1]).GetComponentsInChildren<MonoBehaviour>().Where(b => b.gameObject == Find(a[1]) && (method.Length == 1 || b.GetType().Name == method[0])))
                 {
-                    MethodInfo m = b.GetType().GetMethod(a[2]);
+                    MethodInfo m = b.GetType().GetMethod(method.Last());
                     if (m != null) { m.Invoke(b, a.Length > 3 ? new object[] { int.Parse(a[3]) } : null); return; }
                 }
                 throw new ArgumentException("no public " + a[2] + " on " + a[1]);
@@ -64,6 +65,14 @@ public static class Program
                 break;
             case "enable":
                 Find(a[1]).GetComponentsInChildren<Behaviour>().First(b => b.GetType().Name == a[2]).enabled = a[3] == "1";
+                break;
+            case "ads":
+                UnityEngine.Advertisements.Advertisement.adReady = ChartboostSDK.Chartboost.adAvailable = AppLovin.adAvailable = GoogleMobileAds.Api.InterstitialAd.fill = a[1] == "on";
+                break;
+            case "setting":
+                if (a[1] == "AdsPopUpText" || a[1] == "SBR_text") PlayerPrefs.SetString(a[1], string.Join(" ", a.Skip(2)));
+                else if (new[] { "CB", "AL", "AM" }.Contains(a[1])) PlayerPrefs.SetInt(a[1], int.Parse(a[2]));
+                else Console.WriteLine("! " + a[1] + " is game state, not a setting from outside the game: refused");
                 break;
             case "show": Show(Find(path), ""); break;
             case "prefs":

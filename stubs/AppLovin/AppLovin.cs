@@ -1,10 +1,10 @@
-// Stand-in for the AppLovin SDK: nothing preloads unless a test says so; a preload that finds no
+// Stand-in for the AppLovin SDK: nothing preloads unless the host says so; a preload that finds no
 // ad sends "onAppLovinEventReceived" with "LOADFAILED" to the listener object.
 using UnityEngine;
 
 public static class AppLovin
 {
-    /// <summary>Set by tests only.</summary>
+    /// <summary>Set by the host: a test, or the start's `ads` command.</summary>
     public static bool adAvailable;
     static bool preloaded;
     static string listener;

@@ -1,4 +1,4 @@
-// Stand-in for the Chartboost SDK: nothing is cached unless a test says so; a cache that finds
+// Stand-in for the Chartboost SDK: nothing is cached unless the host says so; a cache that finds
 // no ad raises didFailToLoadInterstitial.
 using System;
 using UnityEngine;
@@ -14,7 +14,7 @@ namespace ChartboostSDK
 
     public static class Chartboost
     {
-        /// <summary>Set by tests only.</summary>
+        /// <summary>Set by the host: a test, or the start's `ads` command.</summary>
         public static bool adAvailable;
         static bool cached;
 

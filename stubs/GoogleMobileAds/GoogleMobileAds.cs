@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads SDK: interstitials that load only when a test says so.
+// Stand-in for the Google Mobile Ads SDK: interstitials that load only when the host says so.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -13,7 +13,7 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
-        /// <summary>Set by tests only.</summary>
+        /// <summary>Set by the host: a test, or the start's `ads` command.</summary>
         public static bool fill;
 
         readonly string adUnitId;

@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): no ad is ready unless a test says so;
+// Stand-in for Unity Ads (UnityEngine.Advertisements): no ad is ready unless the host says so;
 // Show reports Finished when one is, else Failed.
 using System;
 
@@ -13,7 +13,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        /// <summary>Set by tests only.</summary>
+        /// <summary>Set by the host: a test, or the start's `ads` command.</summary>
         public static bool adReady;
 
         public static bool isSupported { get { return true; } }
