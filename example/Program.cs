@@ -70,8 +70,8 @@ public static class Program
                 UnityEngine.Advertisements.Advertisement.adReady = ChartboostSDK.Chartboost.adAvailable = AppLovin.adAvailable = GoogleMobileAds.Api.InterstitialAd.fill = a[1] == "on";
                 break;
             case "setting":
-                if (a[1] == "AdsPopUpText" || a[1] == "SBR_text") PlayerPrefs.SetString(a[1], string.Join(" ", a.Skip(2)));
-                else if (new[] { "CB", "AL", "AM" }.Contains(a[1])) PlayerPrefs.SetInt(a[1], int.Parse(a[2]));
+                if (a[1] == SharedPreferences.AdsPopUpText || a[1] == SharedPreferences.SBR_text) PlayerPrefs.SetString(a[1], string.Join(" ", a.Skip(2)));
+                else if (new[] { SharedPreferences.CB, SharedPreferences.AL, SharedPreferences.AM }.Contains(a[1])) PlayerPrefs.SetInt(a[1], int.Parse(a[2]));
                 else Console.WriteLine("! " + a[1] + " is game state, not a setting from outside the game: refused");
                 break;
             case "show": Show(Find(path), ""); break;
