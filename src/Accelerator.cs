@@ -23,9 +23,10 @@ public class Accelerator : MonoBehaviour
 			Singleton<GameManager>.Instance.accelerating = true;
 			accelerationTimer = 0.0f;
 		}
-		else
+		else if (accelerationTimer <= ACCEL_WAIT_TIME)
 		{
-			// Example: released at t, accelerating turns false on the first frame after t + 0.5 s.
+			// Example: released at t, accelerating turns false on the first frame after t + 0.5 s, and
+			// only then, so auto-accelerate keeps it on after that.
 			accelerationTimer += Time.deltaTime;
 			
 			if (accelerationTimer > ACCEL_WAIT_TIME && Singleton<GameManager>.Instance.accelerating)

@@ -12,6 +12,7 @@ public class AutoAccelerate : MonoBehaviour
         
         
             isActive = !isActive;
+            if (!isActive) Singleton<GameManager>.Instance.accelerating = false;
         
         
 	}
@@ -20,8 +21,7 @@ public class AutoAccelerate : MonoBehaviour
 	{
         if (isActive)
         {
-             // Never clears accelerating itself when switched off; Accelerator's timeout or Brake
-             // do that.
+             // Accelerator clears it only once, when its own hold times out, so it does not fight this.
              Singleton<GameManager>.Instance.accelerating = true;
     
         }

@@ -14,7 +14,7 @@ public class PhyshicsMovement : MonoBehaviour
         myRigidBody = GetComponent<Rigidbody>();
     }
 
-    void Update()
+    void FixedUpdate()
     {
         if (Singleton<GameManager>.Instance.accelerating == true)
         {
@@ -26,7 +26,7 @@ public class PhyshicsMovement : MonoBehaviour
         if (GetComponent<Rigidbody>().velocity.magnitude > 1f)
         {
             // No turning below 1 unit/s. The turn scales with clamped wheel input (±200) and
-            // speed, so 200 × 0.00001 × 10 gives 0.02 per frame, negated.
+            // speed, so 200 × 0.00001 × 10 gives 0.02 per physics step, negated.
             float sign = Mathf.Sign(Singleton<GameManager>.Instance.acumWheelRotation);
             float abs = Mathf.Abs(Singleton<GameManager>.Instance.acumWheelRotation);
             float withdelta = -1 * sign * Mathf.Clamp(abs, 0, MAX_STEER_ANG) * steeringSpeed * GetComponent<Rigidbody>().velocity.magnitude;

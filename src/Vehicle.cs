@@ -23,6 +23,7 @@ public class Vehicle : MonoBehaviour
     public AudioClip crashSound;
     private PlayerVehicle playerVehicle;
     float currentHealth = MAX_HEALTH;
+    private bool crashed;
   
     void Start()
     {
@@ -73,7 +74,11 @@ public class Vehicle : MonoBehaviour
             // The effect spawns 2.5 units below the first contact point.
             EffectManager.PlayUnparentedEffect(Singleton<GameManager>.Instance.prefabs.fxCrash, other.contacts[0].point + new Vector3(0, -2.5f, 0));
 
-            StartCoroutine(CrashCoroutine());
+            if (!crashed)
+            {
+                crashed = true;
+                StartCoroutine(CrashCoroutine());
+            }
         }
 
     }

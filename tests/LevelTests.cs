@@ -46,6 +46,8 @@ public class LevelTests : GameTest
         Tap("AutoAccelerate");
         Frames(60);
         Assert.True(Manager.accelerating);
+        Find("Accelerator").SendMessage("Update"); // as when Accelerator updates after AutoAccelerate
+        Assert.True(Manager.accelerating);
         Tap("AutoAccelerate");
         Frames(60);
         Assert.False(Manager.accelerating);
@@ -334,7 +336,7 @@ public class LevelTests : GameTest
         truck.rotation = Quaternion.Euler(0, 90, 0);
         Manager.acumWheelRotation = 200;
         Press("Accelerator", true);
-        Frames(2);
+        Host.Frame(0.02f);
         Vector3 velocity = Get<Rigidbody>("Truck").velocity;
         Assert.True(velocity.x > 0.6f && Mathf.Abs(velocity.z) < 0.01f);
         Assert.Equal(90f, truck.eulerAngles.y, 3);
@@ -342,6 +344,12 @@ public class LevelTests : GameTest
         Assert.True(truck.eulerAngles.y < 89.99f);
         Get<PhyshicsMovement>("Truck").PressBrake();
         Assert.Equal(0f, Get<Rigidbody>("Truck").velocity.magnitude);
+        Manager.acumWheelRotation = 0;
+        for (int i = 0; i < 5; i++) Host.Frame(0.04f);
+        float speedAt25Fps = Get<Rigidbody>("Truck").velocity.magnitude;
+        Get<PhyshicsMovement>("Truck").PressBrake();
+        for (int i = 0; i < 20; i++) Host.Frame(0.01f);
+        Assert.Equal(speedAt25Fps, Get<Rigidbody>("Truck").velocity.magnitude, 3);
     }
 
     [Fact]

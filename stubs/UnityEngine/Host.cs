@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         internal static int frameCount;
+        static float fixedTimeOwed;
 
         /// <summary>What the stand-ins were asked to do that shows nowhere else (URLs, sounds, ads).</summary>
         public static readonly List<string> Log = new List<string>();
@@ -64,7 +65,9 @@ namespace UnityEngine
                     if (!c.Step()) b.coroutines.Remove(c);
                 }
             foreach (MonoBehaviour b in Running()) b.Call("LateUpdate");
-            foreach (MonoBehaviour b in Running()) b.Call("FixedUpdate");
+            // Physics steps at Time.fixedDeltaTime, as often as the frame's time holds one.
+            for (fixedTimeOwed += Time.deltaTime; fixedTimeOwed >= Time.fixedDeltaTime; fixedTimeOwed -= Time.fixedDeltaTime)
+                foreach (MonoBehaviour b in Running()) b.Call("FixedUpdate");
             for (int i = World.delayedDestroys.Count - 1; i >= 0; i--)
             {
                 var d = World.delayedDestroys[i];
@@ -90,6 +93,7 @@ namespace UnityEngine
             Input.axes.Clear();
             Input.keysDown.Clear();
             Time.timeScale = 1f;
+            fixedTimeOwed = 0f;
             Application.pendingLevel = -1;
             Application.loadedLevel = 0;
             Log.Clear();
