@@ -8,14 +8,12 @@ public class WheelAlignScript : MonoBehaviour
 
     private void Update()
     {
-        var WheelHit = new RaycastHit();
-
         // Steer angle is included, so this suits steered wheels.
         transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
         // Multiplying rpm by 6 gives degrees per second (360/60): 100 rpm is 600°/s.
-        RotationValue += CorrespondingCollider.rpm * 1 * 6 * Time.deltaTime;
+        RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
 
-        var wheelHit = new UnityEngine.WheelHit();
+        var wheelHit = new WheelHit();
         CorrespondingCollider.GetGroundHit(out wheelHit);
 
         // While slip exceeds 1.5, a new prefab instance spawns every frame.

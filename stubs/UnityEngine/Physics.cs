@@ -53,6 +53,4 @@ namespace UnityEngine
         public GameObject gameObject;
         public ContactPoint[] contacts;
     }
-
-    public struct RaycastHit { }
 }
