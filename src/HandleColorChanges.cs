@@ -18,7 +18,7 @@ public class HandleColorChanges : MonoBehaviour {
 	public VehiclesPartsTextures[] textures;
 	
 	GameObject Vehicle;
-	GameObject FoodVan;
+	GameObject vehicleModel;
 	
 	GameObject vehicleFront;
 	GameObject vehicleBack;
@@ -50,16 +50,16 @@ public class HandleColorChanges : MonoBehaviour {
 		
 		Vehicle = GameObject.FindGameObjectWithTag("VEHICLE");
 		
-		FoodVan = Vehicle.transform.FindChild("humvee_n").gameObject;
+		vehicleModel = Vehicle.transform.FindChild("humvee_n").gameObject;
 		
 		// These children must exist under humvee_n, or the null lookup throws.
-		vehicleFront = FoodVan.transform.FindChild("Box001").gameObject;
-		vehicleBack = FoodVan.transform.FindChild("Box005").gameObject;
+		vehicleFront = vehicleModel.transform.FindChild("Box001").gameObject;
+		vehicleBack = vehicleModel.transform.FindChild("Box005").gameObject;
 		
-		vehicleBackStrip = FoodVan.transform.FindChild("Box006").gameObject;
-		vehicleFrontStrip = FoodVan.transform.FindChild("Box007").gameObject;
+		vehicleBackStrip = vehicleModel.transform.FindChild("Box006").gameObject;
+		vehicleFrontStrip = vehicleModel.transform.FindChild("Box007").gameObject;
 		
-		shadeStrip = FoodVan.transform.FindChild("Box021").gameObject;
+		shadeStrip = vehicleModel.transform.FindChild("Box021").gameObject;
 		
 		UpdateColor();
 	}

@@ -29,8 +29,8 @@ public class PhyshicsMovement : MonoBehaviour
             // speed, so 200 × 0.00001 × 10 gives 0.02 per physics step, negated.
             float sign = Mathf.Sign(Singleton<GameManager>.Instance.acumWheelRotation);
             float abs = Mathf.Abs(Singleton<GameManager>.Instance.acumWheelRotation);
-            float withdelta = -1 * sign * Mathf.Clamp(abs, 0, MAX_STEER_ANG) * steeringSpeed * GetComponent<Rigidbody>().velocity.magnitude;
-            transform.RotateAround(Vector3.up, withdelta);
+            float turnAngle = -1 * sign * Mathf.Clamp(abs, 0, MAX_STEER_ANG) * steeringSpeed * GetComponent<Rigidbody>().velocity.magnitude;
+            transform.RotateAround(Vector3.up, turnAngle);
         }
     }
 

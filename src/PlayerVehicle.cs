@@ -47,16 +47,16 @@ public class PlayerVehicle : MonoBehaviour
     {
         // Unset prefs read as empty strings.
         string adsPopUpText = PlayerPrefs.GetString(SharedPreferences.AdsPopUpText);
-		string rateust = PlayerPrefs.GetString(SharedPreferences.SBR_text);
+		string rateUsText = PlayerPrefs.GetString(SharedPreferences.SBR_text);
 
 
         // Needs Canvas/ReamoveAdd/Text and Canvas/rate_Us/GetText, or this throws before any setup
         // below runs.
         removeadd = GameObject.Find("Canvas").gameObject.transform.Find("ReamoveAdd").transform.Find("Text").gameObject.GetComponent<Text>();
-        removeadd.text = adsPopUpText.ToString();
+        removeadd.text = adsPopUpText;
 
         RateText = GameObject.Find("Canvas").gameObject.transform.Find("rate_Us").transform.Find("GetText").gameObject.GetComponent<Text>();
-        RateText.text = rateust.ToString();
+        RateText.text = rateUsText;
 
         SetVehicleTextures();
         // Added relative to the physics-computed centre; a lower centre of mass makes the van
@@ -76,11 +76,11 @@ public class PlayerVehicle : MonoBehaviour
     {
         // Throws if Food_VAn or any named Box child is missing under this object.
         GameObject rootObject = transform.FindChild("Food_VAn").gameObject;
-        GameObject b2 = rootObject.transform.FindChild("Box001").gameObject;
-        GameObject b6 = rootObject.transform.FindChild("Box005").gameObject;
-        GameObject b7 = rootObject.transform.FindChild("Box006").gameObject;
-        GameObject b8 = rootObject.transform.FindChild("Box007").gameObject;
-        GameObject b22 = rootObject.transform.FindChild("Box021").gameObject;
+        GameObject vehicleFront = rootObject.transform.FindChild("Box001").gameObject;
+        GameObject vehicleBack = rootObject.transform.FindChild("Box005").gameObject;
+        GameObject vehicleBackStrip = rootObject.transform.FindChild("Box006").gameObject;
+        GameObject vehicleFrontStrip = rootObject.transform.FindChild("Box007").gameObject;
+        GameObject shadeStrip = rootObject.transform.FindChild("Box021").gameObject;
     }
 
     void Update()
@@ -189,15 +189,15 @@ public class PlayerVehicle : MonoBehaviour
             float sign = Mathf.Sign(Singleton<GameManager>.Instance.acumWheelRotation);
             float abs = Mathf.Abs(Singleton<GameManager>.Instance.acumWheelRotation);
             // Input is clamped to ±350, and with factor 0.08 the steer angle peaks at 28 degrees.
-            float withdelta = sign * Mathf.Clamp(abs, 0, MAX_STEER_ANG);
+            float clampedRotation = sign * Mathf.Clamp(abs, 0, MAX_STEER_ANG);
 
 
             //These lattter conditions determine if the vehicle is traveling forward or backward.
             if (FrontLeftWheel.rpm>=0f)
             {
                 // Rolling forward or stopped: the front wheels steer, with the sign inverted.
-                FrontLeftWheel.steerAngle = -1 * (STEER_ADJUSTMENT_FACTOR * withdelta);
-                FrontRightWheel.steerAngle = -1 * (STEER_ADJUSTMENT_FACTOR * withdelta);
+                FrontLeftWheel.steerAngle = -1 * (STEER_ADJUSTMENT_FACTOR * clampedRotation);
+                FrontRightWheel.steerAngle = -1 * (STEER_ADJUSTMENT_FACTOR * clampedRotation);
                 BackLeftWheel.steerAngle = 0f;
                 BackRightWheel.steerAngle = 0f;
             }
@@ -207,8 +207,8 @@ public class PlayerVehicle : MonoBehaviour
                 FrontRightWheel.steerAngle = 0f;
                 // Rolling backward: the rear wheels steer with the opposite sign, and the front
                 // wheels stay straight.
-                BackLeftWheel.steerAngle = (STEER_ADJUSTMENT_FACTOR * withdelta);
-                BackRightWheel.steerAngle = (STEER_ADJUSTMENT_FACTOR * withdelta);
+                BackLeftWheel.steerAngle = (STEER_ADJUSTMENT_FACTOR * clampedRotation);
+                BackRightWheel.steerAngle = (STEER_ADJUSTMENT_FACTOR * clampedRotation);
             }
 
             // This runs after the torque assignment, so brakes override acceleration in the same
@@ -224,8 +224,7 @@ public class PlayerVehicle : MonoBehaviour
 
         // Converts m/s to km/h, truncated every frame in any state: 12.5 m/s stores 45.
         playerSpeed = gameObject.GetComponent<Rigidbody>().velocity.magnitude * 3.6;
-        int x = (int)playerSpeed;
-        PlayerPrefs.SetInt("playerSpeed", x);
+        PlayerPrefs.SetInt("playerSpeed", (int)playerSpeed);
         }
 
     /// <summary>
